@@ -21,7 +21,7 @@ namespace clipmon32
         private SDK.Plugins.PasteAsPluginProvider pasteAsPlugins;
         private SDK.PreviewPane.PreviewPanePluginProvider previewPanePlugins;
 
-        private ProcessState state = ProcessState.AwaitingInput;
+        private ProcessState state = ProcessState.NORMAL;
         private ClipboardMonitor clipboardMonitor;
         private List<IClipboardItem> items = new List<IClipboardItem>();
         /// <summary>
@@ -40,8 +40,8 @@ namespace clipmon32
         protected override void OnLoad(EventArgs e)
         {
             Utility.Log(SDK.Diagnostics.TraceLevel.Debug, "This is a debug notice");
-            Utility.Log(SDK.Diagnostics.TraceLevel.Warn, "This is a warn notice");
-            Utility.Log(SDK.Diagnostics.TraceLevel.Error, "This is a error notice");
+            Utility.Log(SDK.Diagnostics.TraceLevel.Warnings, "This is a warn notice");
+            Utility.Log(SDK.Diagnostics.TraceLevel.Errors, "This is a error notice");
             Utility.Log(SDK.Diagnostics.TraceLevel.Off, "This is a off notice");
 
             clipboardMonitor = new ClipboardMonitor();
@@ -72,9 +72,10 @@ namespace clipmon32
         /// </summary>
         public void SendPasteToActiveWindow(IClipboardItem pastee)
         {
-            if (this.state == clipmon32.SDK.ProcessState.PastingItem) 
+            if (this.state == clipmon32.SDK.ProcessState.HANDLING_PASTE_JOB) 
                 return;
-            this.state = clipmon32.SDK.ProcessState.PastingItem;
+            this.state = clipmon32.SDK.ProcessState.HANDLING_PASTE_JOB;
+            this.eventPublisher.RaiseBeforeClipboardPasteItemSet(pastee);
             System.Windows.Forms.Clipboard.SetData(pastee.Format, pastee.RawData);
             // This pause blocks the UI thread for 180 ms on every paste.
             Thread.Sleep(180);
@@ -83,7 +84,7 @@ namespace clipmon32
             SendKeys.Send("^v");
             // The state is restored before AfterPaste is raised, so a handler can start another
             // paste.
-            this.state = clipmon32.SDK.ProcessState.AwaitingInput;
+            this.state = clipmon32.SDK.ProcessState.NORMAL;
             this.eventPublisher.RaiseAfterPasteEvent();
         }
 
@@ -108,9 +109,9 @@ namespace clipmon32
 
         public void AddNewItemToClipboard(ClipboardEventArgs e)
         {
-            // Clipboard changes reported while the state is anything other than AwaitingInput,
+            // Clipboard changes reported while the state is anything other than NORMAL,
             // such as during a paste, are dropped rather than added to the history.
-            if (this.state != SDK.ProcessState.AwaitingInput) 
+            if (this.state != SDK.ProcessState.NORMAL) 
                 return;
             if (IsADuplicateEvent()) 
                 return;
@@ -150,15 +151,15 @@ namespace clipmon32
             switch (this.state)
             {
                 //if the form is closing due to user interaction, hide the app.
-                case SDK.ProcessState.Hiding:
+                case SDK.ProcessState.PREPARING_TO_INTERCEPT_CLOSE:
                     // A close started from Hide is cancelled and the window is only hidden;
                     // resetting the state lets clipboard capture resume.
                     this.HideWindow();
                     e.Cancel = true;
-                    this.state = SDK.ProcessState.AwaitingInput;
+                    this.state = SDK.ProcessState.NORMAL;
                     return;
-                // Closing in the Exiting state skips saving preferences.
-                case SDK.ProcessState.Exiting:
+                // Closing in the RESETTING_PREFERENCES state skips saving preferences.
+                case SDK.ProcessState.RESETTING_PREFERENCES:
                     break;
                 default:
                     // Any other close, including Application.Exit, saves preferences before the
@@ -171,7 +172,7 @@ namespace clipmon32
 
         private void hideToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.state = SDK.ProcessState.Hiding;
+            this.state = SDK.ProcessState.PREPARING_TO_INTERCEPT_CLOSE;
             Close();
         }
 
@@ -329,7 +330,7 @@ namespace clipmon32
             // every 0.2 s are all dropped after the first.
             lastItemAddedToClipboardTime = DateTime.Now;
             if(isADuplicateEvent)
-                Utility.Log(SDK.Diagnostics.TraceLevel.Warn, "Duplicate copy captured; event fired less than 3500000 (under a second) ticks ago");
+                Utility.Log(SDK.Diagnostics.TraceLevel.Warnings, "Duplicate copy captured; event fired less than 3500000 (under a second) ticks ago");
             return isADuplicateEvent;
         }
 

@@ -39,6 +39,7 @@ namespace Clipboard.NET.WinHandlers
         public static IClipboardItem FromDataObject(IDataObject data)
         {
             IClipboardItem item=null;
+            if (data == null) return null;
             // A bitmap is replaced by any later match because the next test is a separate if, not
             // else-if; it survives only when no file, HTML or text format is present.
             if (data.GetDataPresent(DataFormats.Bitmap)) 

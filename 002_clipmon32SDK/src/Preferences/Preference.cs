@@ -32,7 +32,7 @@ namespace clipmon32.SDK.Preferences
     /// </code>
     /// </example>
     /// </remarks>
-    public abstract class Preference<T> : IPreference<T>
+    public abstract class Preference<T> : IPreference<T>, IPreference
     {
         /// <summary>
         /// Each field is set once by the constructor; only value changes later, through Value or
