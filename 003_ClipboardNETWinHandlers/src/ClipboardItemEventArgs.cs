@@ -142,16 +142,17 @@ namespace Clipboard.NET.WinHandlers
             {
                 int startFragIndex=HtmlValue.IndexOf("<!--StartFragment-->");
                 int endFragIndex=HtmlValue.IndexOf("<!--EndFragment-->");
-                // Substring starts at the StartFragment marker, so the marker text itself stays in
-                // the result while EndFragment is cut off.
+                // The fragment lies between the two markers, both left out.
                 int length=endFragIndex-startFragIndex;
                 string fragment=HtmlValue;
                 // When either marker is missing, the whole HTML payload is decoded instead.
                 if (startFragIndex >= 0 && endFragIndex >= 0)
                 {
-                    fragment=HtmlValue.Substring(startFragIndex, length);
+                    fragment=HtmlValue.Substring(startFragIndex + "<!--StartFragment-->".Length, length - "<!--StartFragment-->".Length);
                 }
-                string unEscapedFragment = HttpUtility.HtmlDecode(fragment);
+                // WebUtility decodes as HttpUtility does; under Mono, HttpUtility loads System.Web's
+                // configuration, which then hides the program's own configuration sections.
+                string unEscapedFragment = System.Net.WebUtility.HtmlDecode(fragment);
                 return unEscapedFragment;
             }
         }
@@ -185,9 +186,9 @@ namespace Clipboard.NET.WinHandlers
         private static InjectIntoListPredicate<string> get_filename_from_path =
             delegate(ArrayList list, string item) 
             {
-                // Keeps the text after the last backslash; a path with none is returned whole
-                // because LastIndexOf gives -1 and +1 makes 0.
-                list.Add(item.Substring(item.LastIndexOf('\\')+1)); 
+                // Keeps the text after the last directory separator; a path with none is returned
+                // whole because LastIndexOf gives -1 and +1 makes 0.
+                list.Add(item.Substring(item.LastIndexOf(Path.DirectorySeparatorChar)+1)); 
             };
         public FileClipboardItem(object data)
             : base(DataFormats.FileDrop, data)
@@ -224,8 +225,9 @@ namespace Clipboard.NET.WinHandlers
             if (!(obj is FileClipboardItem)) {
                 return false;
             }
-            // Checks that every path here appears in the other item ignoring case; paths present
-            // only in the other item are not checked.
+            // Checks that both hold as many paths and every path here appears in the other item
+            // ignoring case.
+            if (this.FilePaths.Count != ((FileClipboardItem)obj).FilePaths.Count) return false;
             bool allFound = true;
             this.FilePaths.Each(
 
@@ -281,8 +283,7 @@ namespace Clipboard.NET.WinHandlers
         }
         public override bool Equals(object obj)
         {
-            // Compares the bitmap with obj itself, not with the other item's bitmap.
-            return ImageData.Equals(obj);
+            return obj is BitmapClipboardItem && ImageData.Equals(((BitmapClipboardItem)obj).ImageData);
         }
         public override int GetHashCode()
         {

@@ -258,11 +258,10 @@ namespace Clipboard.NET.WinHandlers
 
         #region ICollection Members
 
-        public void CopyTo(Array array, int length)
+        public void CopyTo(Array array, int index)
         {
-            // The second argument is used as the number of items copied into the start of the
-            // target, not as a target offset.
-            Array.Copy(internalArray, array, length);
+            // Copies every item into the target, starting at the given target offset.
+            Array.Copy(internalArray, 0, array, index, internalArray.Length);
         }
 
         public int Count

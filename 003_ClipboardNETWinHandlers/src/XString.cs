@@ -72,9 +72,7 @@ namespace Clipboard.NET.WinHandlers
            bool isInArray = false;
            foreach (string possibleValue in possibleValues)
            {
-               // The flag is passed as String.Compare's ignoreCase argument, so true means a
-               // case-insensitive match.
-               if (String.Compare(stringValue, possibleValue, isCaseSensative) == 0)
+               if (String.Compare(stringValue, possibleValue, !isCaseSensative) == 0)
                {
                    isInArray = true;
                    break;
@@ -147,13 +145,13 @@ namespace Clipboard.NET.WinHandlers
         }    
         public bool IsCaps
         {
-           // Compares ignoring case, so this is true for any non-null value; the same holds for
-           // IsLowerCase.
-           get { return CompareTo(stringValue.ToUpper(), true) == 0; }
+           // Compares with case, so this is true only when the value has no lower-case letter; the
+           // same holds the other way for IsLowerCase.
+           get { return CompareTo(stringValue.ToUpper(), false) == 0; }
         }
         public bool IsLowerCase
         {
-           get { return CompareTo(stringValue.ToLower(), true) == 0; }
+           get { return CompareTo(stringValue.ToLower(), false) == 0; }
         }
         /// <summary>
         /// CompareTo

@@ -1,7 +1,7 @@
 /* Stand-in for the Windows User32 calls that clipmon32 makes: the clipboard viewer chain and
  * system-wide hotkeys, done on X11. Mono loads it as libUser32.so for DllImport("User32.dll").
  * Each notice is posted as the ClientMessage that Mono's X11 driver turns into a window message. */
-#include <X11/Xlib.h>
+#include <X11/Xlibint.h>
 #include <X11/keysym.h>
 #include <X11/extensions/Xfixes.h>
 #include <pthread.h>
@@ -57,8 +57,12 @@ static void *event_loop(void *unused)
         XNextEvent(dpy, &ev);
         pthread_mutex_lock(&lock);
         if (ev.type == xfixes_event + XFixesSelectionNotify) {
+            /* On Windows the program's own clipboard change reaches its viewer while it is still
+             * setting the clipboard, when it ignores the notice; here it would come too late, so
+             * a change by the viewer's own program (the same X client) is not passed on. */
+            Window owner = ((XFixesSelectionNotifyEvent *)&ev)->owner;
             for (i = 0; i < SLOTS; i++)
-                if (viewers[i])
+                if (viewers[i] && (owner & ~dpy->resource_mask) != (viewers[i] & ~dpy->resource_mask))
                     post(viewers[i], WM_DRAWCLIPBOARD, 0, 0);
         } else if (ev.type == KeyPress) {
             unsigned int mask = ev.xkey.state & (Mod1Mask | ControlMask | ShiftMask | Mod4Mask);
