@@ -9,17 +9,10 @@ using System.Windows.Forms;
 namespace clipmon32.Tests
 {
     /// <summary>
-    /// Drives the program's windows under Xvfb, with the preference file in a folder of the tests' own.
+    /// Drives the program's windows under Xvfb.
     /// </summary>
     static class Ui
     {
-        static Ui()
-        {
-            string config = Path.Combine(Path.GetTempPath(), "clipmon32-tests");
-            Directory.CreateDirectory(config);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
-        }
-
         public static string Plist
         {
             get { return Path.Combine(SDK.Utility.AppDataPath, "Clipboard.NET.plist"); }
