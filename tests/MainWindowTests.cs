@@ -151,8 +151,11 @@ namespace clipmon32.Tests
                 window.EventPublisher.BeforeClipboardPasteItemSet += (sender, e) => { raised.Add("set " + e.ClipboardItem.GetDisplayText()); return null; };
                 window.EventPublisher.BeforePaste += (sender, e) => raised.Add("before " + System.Windows.Forms.Clipboard.GetText());
                 window.EventPublisher.AfterPaste += (sender, e) => raised.Add("after");
+                int count = window.HistoryItems.Count;
                 Ui.Invoke(window, "output_KeyDown", null, new KeyEventArgs(Keys.Return));
                 Assert.False(window.Visible);
+                Ui.Pump(500);
+                Assert.Equal(count, window.HistoryItems.Count);
                 Assert.Equal(new[] { "set older", "before older", "after" }, raised);
                 Assert.Equal(SDK.ProcessState.NORMAL, window.ProcessState);
             }
@@ -226,7 +229,7 @@ namespace clipmon32.Tests
         }
 
         [Fact]
-        public void HideAndTheHotkeyShowsTheWindowAgainUnlessItIsTopMost()
+        public void HideAndTheHotkeyOrTrayIconShowsTheWindowAgainUnlessItIsTopMost()
         {
             using (uxWindow window = Ui.Start())
             {
@@ -236,6 +239,9 @@ namespace clipmon32.Tests
                 Assert.Equal(SDK.ProcessState.NORMAL, window.ProcessState);
                 Ui.Key("ctrl+comma");
                 Assert.True(Ui.PumpUntil(() => window.Visible));
+                window.Hide();
+                Ui.Invoke(window, "uxIcon_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.True(window.Visible);
 
                 window.Hide();
                 window.TopMost = true;

@@ -59,10 +59,11 @@ static void *event_loop(void *unused)
         if (ev.type == xfixes_event + XFixesSelectionNotify) {
             /* On Windows the program's own clipboard change reaches its viewer while it is still
              * setting the clipboard, when it ignores the notice; here it would come too late, so
-             * a change by the viewer's own program (the same X client) is not passed on. */
+             * a change by the viewer's own program (the same X client) is not passed on. Nor is a
+             * clipboard left with no owner, which holds nothing to read. */
             Window owner = ((XFixesSelectionNotifyEvent *)&ev)->owner;
             for (i = 0; i < SLOTS; i++)
-                if (viewers[i] && (owner & ~dpy->resource_mask) != (viewers[i] & ~dpy->resource_mask))
+                if (viewers[i] && owner != None && (owner & ~dpy->resource_mask) != (viewers[i] & ~dpy->resource_mask))
                     post(viewers[i], WM_DRAWCLIPBOARD, 0, 0);
         } else if (ev.type == KeyPress) {
             unsigned int mask = ev.xkey.state & (Mod1Mask | ControlMask | ShiftMask | Mod4Mask);
