@@ -312,15 +312,26 @@ namespace clipmon32.Tests
         }
 
         [Fact]
-        public void SettingsResetDeletesThePreferencesAndExitsWithoutSaving()
+        public void SettingsResetDeletesThePreferencesAndEndsTheProgramWithoutSaving()
         {
-            using (uxWindow window = Ui.Start())
+            File.Delete(Ui.Plist);
+            bool ended = true;
+            using (uxWindow window = new uxWindow())
+            using (System.Windows.Forms.Timer limit = new System.Windows.Forms.Timer { Interval = 10000 })
             {
-                window.Preferences.CommitChanges();
-                Ui.WhileModal(() => Ui.Click(window, "uxSettingsMenuItem"), dialog => Ui.Find<Button>(dialog, "uxReset").PerformClick());
-                Ui.Pump(200);
+                // The program's loop runs as Program.Main runs it; one that the reset leaves running is
+                // ended here and fails the test.
+                ApplicationContext program = new ApplicationContext(window);
+                limit.Tick += delegate { ended = false; limit.Stop(); program.MainForm = null; Application.ExitThread(); };
+                limit.Start();
+                window.Shown += delegate
+                {
+                    window.Preferences.CommitChanges();
+                    Ui.WhileModal(() => Ui.Click(window, "uxSettingsMenuItem"), dialog => Ui.MouseClick(Ui.Find<Button>(dialog, "uxReset")));
+                };
+                Application.Run(program);
+                Assert.True(ended);
                 Assert.Equal(SDK.ProcessState.RESETTING_PREFERENCES, window.ProcessState);
-                Assert.False(window.Visible);
                 Assert.False(File.Exists(Ui.Plist));
             }
         }

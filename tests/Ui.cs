@@ -80,7 +80,22 @@ namespace clipmon32.Tests
 
         public static void Key(string keys)
         {
-            using (Process xdotool = Process.Start("xdotool", "key " + keys))
+            XdoTool("key " + keys);
+        }
+
+        /// <summary>
+        /// Clicks the control with the mouse, so the click reaches the running loop as the user's does;
+        /// PerformClick from a timer runs inside Mono's GetMessage, before the loop looks at the result.
+        /// </summary>
+        public static void MouseClick(Control control)
+        {
+            System.Drawing.Point point = control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2));
+            XdoTool(string.Format("mousemove {0} {1} click 1", point.X, point.Y));
+        }
+
+        private static void XdoTool(string arguments)
+        {
+            using (Process xdotool = Process.Start("xdotool", arguments))
                 xdotool.WaitForExit();
         }
 

@@ -63,7 +63,10 @@ namespace clipmon32.Forms {
         private void uxReset_Click(object sender, EventArgs e) {
             preferences.DeletePreferenceFile();
             ((IMainWindow)this.Owner).ProcessState = ProcessState.RESETTING_PREFERENCES;
-            Application.Exit();
+            // Exit called inside this dialog's modal loop ends only that loop under Mono, so the
+            // dialog closes first and the exit runs from the main window's own loop.
+            this.DialogResult = DialogResult.Cancel;
+            this.Owner.BeginInvoke(new MethodInvoker(Application.Exit));
         }
         protected override void Dispose(bool disposing) {
             if (disposing) {
