@@ -14,6 +14,19 @@ using Xunit;
 namespace clipmon32.Tests
 {
     /// <summary>
+    /// Mono's WebBrowser keeps no address, so this window records the one a plug-in opens.
+    /// </summary>
+    public class BrowserRecordingWindow : uxWindow, SDK.IMainWindow
+    {
+        public Uri Opened;
+
+        public new void FireUpBrowser(Uri url, Size windowSize)
+        {
+            Opened = url;
+        }
+    }
+
+    /// <summary>
     /// The jobs of the main window, each driven as the user drives it.
     /// </summary>
     public class MainWindowTests
@@ -131,11 +144,20 @@ namespace clipmon32.Tests
                 PreviewAsBitmapControl preview = (PreviewAsBitmapControl)Select(window, 0);
                 Ui.Find<ComboBox>(preview, "uxPreviewType").SelectedIndex = 1;
                 PictureBox image = Ui.Find<PictureBox>(preview, "uxImage");
+                Image shown = image.Image;
+                Ui.Invoke(preview, "uxImage_MouseDown", image, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                Ui.Invoke(preview, "uxImage_MouseUp", image, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                Assert.Same(shown, image.Image);
+
                 Ui.Invoke(preview, "uxImage_MouseDown", image, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
                 Ui.Invoke(preview, "uxImage_MouseMove", image, new MouseEventArgs(MouseButtons.Left, 0, 60, 80, 0));
                 Assert.Equal(new Point(-20, -10), Ui.Get<Point>(preview, "offset"));
+                Image panned = image.Image;
+                Ui.Invoke(preview, "uxImage_MouseMove", image, new MouseEventArgs(MouseButtons.Left, 0, 40, 80, 0));
+                Assert.Equal(new Point(-30, -10), Ui.Get<Point>(preview, "offset"));
+                Assert.Throws<ArgumentException>(() => panned.Width);
                 Ui.Invoke(preview, "uxImage_MouseMove", image, new MouseEventArgs(MouseButtons.Left, 0, 100, 160, 0));
-                Assert.Equal(new Point(-20, 0), Ui.Get<Point>(preview, "offset"));
+                Assert.Equal(new Point(0, 0), Ui.Get<Point>(preview, "offset"));
             }
         }
 
@@ -157,6 +179,11 @@ namespace clipmon32.Tests
                 Ui.Pump(500);
                 Assert.Equal(count, window.HistoryItems.Count);
                 Assert.Equal(new[] { "set older", "before older", "after" }, raised);
+                Assert.Equal(SDK.ProcessState.NORMAL, window.ProcessState);
+
+                window.EventPublisher.BeforePaste += delegate { throw new InvalidOperationException("plug-in failed"); };
+                Select(window, 0);
+                Assert.Throws<System.Reflection.TargetInvocationException>(() => Ui.Invoke(window, "output_KeyDown", null, new KeyEventArgs(Keys.Return)));
                 Assert.Equal(SDK.ProcessState.NORMAL, window.ProcessState);
             }
         }
@@ -191,6 +218,19 @@ namespace clipmon32.Tests
                 Assert.IsType<Forms.BrowserWindow>(browser);
                 Assert.Equal(new Size(800, 600), browser.Size);
                 Assert.Equal("http://localhost/page?q=1", Ui.Get<string>(window.PasteAsPlugins["Open URL in Browser"], "match"));
+
+                System.Xml.XmlDocument config = new System.Xml.XmlDocument();
+                config.LoadXml("<pasteasplugins enabled='true' xmlns='http://clipmon32.sourceforge.net/schema/1/pasteasplugins/'><plugins /><webplugins>"
+                    + "<webplugin name='Search' url='http://localhost/find?q=$w&amp;n=1' onlyforurls='false' /></webplugins></pasteasplugins>");
+                SDK.Plugins.IPasteAsPlugin search = ((SDK.Plugins.PasteAsPluginProvider)new SDK.Plugins.PasteAsPluginConfigurationHandler().Create(null, null, config.DocumentElement))["Search"];
+                TextClipboardItem text = new TextClipboardItem("fish & chips?#1");
+                Assert.True(search.IsPluginValidForItem(text));
+                using (BrowserRecordingWindow recorder = new BrowserRecordingWindow())
+                {
+                    bool handled;
+                    search.Execute(recorder, text, out handled);
+                    Assert.Equal("?q=fish%20%26%20chips%3F%231&n=1", recorder.Opened.Query);
+                }
             }
         }
 
@@ -224,8 +264,24 @@ namespace clipmon32.Tests
                 Assert.Empty(window.HistoryItems);
                 Assert.Empty(Ui.Get<ListBox>(window, "output").Items);
                 Assert.Empty(Ui.Get<UserControls.PreviewPane>(window, "uxPreviewPane").Controls);
+                Assert.Empty(Ui.Get<ListBox>(window, "output").ContextMenuStrip.Items);
                 Assert.False(System.Windows.Forms.Clipboard.ContainsText());
             }
+        }
+
+        [Fact]
+        public void TheClipboardListArrowKeysMoveTheSelectionWithinItsItems()
+        {
+            UserControls.ClipboardList list = new UserControls.ClipboardList();
+            list.Items.AddRange(new[] { new TextClipboardItem("one"), new TextClipboardItem("two") });
+            int changes = 0;
+            list.SelectedIndexChanged += delegate { changes++; };
+            Ui.Invoke(list, "OnKeyUp", new KeyEventArgs(Keys.Up));
+            Assert.Equal(0, list.SelectedIndex);
+            Ui.Invoke(list, "OnKeyUp", new KeyEventArgs(Keys.Down));
+            Ui.Invoke(list, "OnKeyUp", new KeyEventArgs(Keys.Down));
+            Assert.Equal(1, list.SelectedIndex);
+            Assert.Equal(1, changes);
         }
 
         [Fact]

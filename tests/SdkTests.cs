@@ -82,6 +82,7 @@ namespace clipmon32.Tests
                 "<pasteasplugins enabled='true' xmlns='http://clipmon32.sourceforge.net/schema/1/pasteasplugins/'><plugins>"
                 + "<plugin type='clipmon32.Tests.ShoutPlugin' assembly='clipmon32.Tests' />"
                 + "<plugin type='clipmon32.Tests.Missing' assembly='clipmon32.Tests' />"
+                + "<plugin type='clipmon32.Tests.ShoutPlugin' assembly='clipmon32.Missing' />"
                 + "<plugin type='clipmon32.SDK.Plugins.Missing' /></plugins><webplugins /></pasteasplugins>")));
             Assert.Equal(new[] { "PasteAs Plugins" }, reported);
             bool pasted;
@@ -104,6 +105,8 @@ namespace clipmon32.Tests
             List<string> reported = Reported(() => plugins = (PreviewPanePluginProvider)new PreviewPanePluginsHandler().Create(null, null, Section(
                 "<previewpaneplugins xmlns='http://clipmon32.sourceforge.net/schema/1/previewpaneplugins/'><plugins>"
                 + "<plugin for-type='Text' type='clipmon32.Tests.PreviewAsLength' assembly='clipmon32.Tests' />"
+                + "<plugin for-type='Html' type='clipmon32.Tests.PreviewAsLength' assembly='clipmon32.Missing' />"
+                + "<plugin for-type='FileDrop' type='clipmon32.Tests.TopMostPreference' assembly='clipmon32.Tests' />"
                 + "<plugin for-type='Bitmap' type='clipmon32.Tests.Missing' assembly='clipmon32.Tests' /></plugins></previewpaneplugins>")));
             Assert.Equal(new[] { "Preview Pane Plugins" }, reported);
             Assert.Equal("5", plugins["Text"].BuildPreviewPane(new TextClipboardItem("hello")).Text);
@@ -114,7 +117,7 @@ namespace clipmon32.Tests
         public void PreferencesComeFromOtherAssembliesAndAreAppliedToTheWindow()
         {
             PreferenceProvider preferences = (PreferenceProvider)new PreferenceHandler().Create(null, null, Section(
-                "<preferences enabled='true'><preference type='clipmon32.Tests.TopMostPreference' assembly='clipmon32.Tests' />"
+                "<preferences enabled='true'><!-- kept by the user --><preference type='clipmon32.Tests.TopMostPreference' assembly='clipmon32.Tests' />"
                 + "<preference type='clipmon32.SDK.Preferences.SplitterOrientationPreference' /></preferences>"));
             preferences["TopMost"].SetValue("True");
             using (uxWindow window = Ui.Start())

@@ -75,16 +75,22 @@ namespace clipmon32
             if (this.state == clipmon32.SDK.ProcessState.HANDLING_PASTE_JOB) 
                 return;
             this.state = clipmon32.SDK.ProcessState.HANDLING_PASTE_JOB;
-            this.eventPublisher.RaiseBeforeClipboardPasteItemSet(pastee);
-            System.Windows.Forms.Clipboard.SetData(pastee.Format, pastee.RawData);
-            // This pause blocks the UI thread for 180 ms on every paste.
-            Thread.Sleep(180);
-            Utility.Log(SDK.Diagnostics.TraceLevel.Debug, "Pasting: {0}", System.Windows.Forms.Clipboard.GetText());
-            this.eventPublisher.RaiseBeforePasteEvent();
-            SendKeys.Send("^v");
-            // The state is restored before AfterPaste is raised, so a handler can start another
-            // paste.
-            this.state = clipmon32.SDK.ProcessState.NORMAL;
+            try
+            {
+                this.eventPublisher.RaiseBeforeClipboardPasteItemSet(pastee);
+                System.Windows.Forms.Clipboard.SetData(pastee.Format, pastee.RawData);
+                // This pause blocks the UI thread for 180 ms on every paste.
+                Thread.Sleep(180);
+                Utility.Log(SDK.Diagnostics.TraceLevel.Debug, "Pasting: {0}", System.Windows.Forms.Clipboard.GetText());
+                this.eventPublisher.RaiseBeforePasteEvent();
+                SendKeys.Send("^v");
+            }
+            finally
+            {
+                // The state is restored before AfterPaste is raised, so a handler can start another
+                // paste, and also when the paste fails, so later pastes and captures still run.
+                this.state = clipmon32.SDK.ProcessState.NORMAL;
+            }
             this.eventPublisher.RaiseAfterPasteEvent();
         }
 
@@ -143,6 +149,7 @@ namespace clipmon32
             items.Clear();
             this.output.Items.Clear();
             this.uxPreviewPane.ClearControls();
+            this.output.ContextMenuStrip.Items.Clear();
             System.Windows.Forms.Clipboard.Clear();
         }
 
@@ -222,11 +229,11 @@ namespace clipmon32
         private void output_SelectedIndexChanged(object sender, EventArgs e)
         {
             int selectedIndex = this.output.SelectedIndex;
-            // A negative index means nothing is selected, so the preview is cleared and no menu is
-            // built.
+            // A negative index means nothing is selected, so the preview and the menu are cleared.
             if(selectedIndex < 0)
             {
                 uxPreviewPane.ClearControls();
+                this.output.ContextMenuStrip.Items.Clear();
                 return;
             }
 

@@ -115,16 +115,18 @@ namespace clipmon32.SDK
                     string xsdName = string.Format("{0}.{1}.xsd", SchemaFlag.Namespace, schemaManifestName);
 
                     // get the actual application.exe or w/handle
-                    Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(xsdName);
-                    XmlSchema schema = XmlSchema.Read(
-                            stream,
-                            new System.Xml.Schema.ValidationEventHandler(
-                            delegate(object sender, ValidationEventArgs e)
-                            {
-                                throw new ConfigurationErrorsException("XmlValidation failed: " + e.Message);
-                            })
-                        );
-                    settings.Schemas.Add(schema);
+                    using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(xsdName))
+                    {
+                        XmlSchema schema = XmlSchema.Read(
+                                stream,
+                                new System.Xml.Schema.ValidationEventHandler(
+                                delegate(object sender, ValidationEventArgs e)
+                                {
+                                    throw new ConfigurationErrorsException("XmlValidation failed: " + e.Message);
+                                })
+                            );
+                        settings.Schemas.Add(schema);
+                    }
                     #endregion
 
                     XmlReader validator = System.Xml.XmlReader.Create(reader, settings);
@@ -158,8 +160,14 @@ namespace clipmon32.SDK
             try
             {
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
-                image = System.Drawing.Image.FromStream(req.GetResponse().GetResponseStream());
-                image.Save(path);
+                using (WebResponse response = req.GetResponse())
+                using (Stream stream = response.GetResponseStream())
+                using (Image downloaded = System.Drawing.Image.FromStream(stream))
+                {
+                    // The copy outlives the stream, which an image read from a stream needs open.
+                    downloaded.Save(path);
+                    image = new Bitmap(downloaded);
+                }
             }
             catch (WebException)
             {
@@ -212,8 +220,9 @@ namespace clipmon32.SDK
         /// <returns>A Bitmap for your resource from the appropriate assembly [or null]</returns>
         public static Bitmap GetEmbeddedImage(Assembly assembly, string fullResourceName)
         {
-            Image img = Image.FromStream(GetManifestStream(assembly, fullResourceName));
-            return new Bitmap(img);
+            using (Stream stream = GetManifestStream(assembly, fullResourceName))
+            using (Image img = Image.FromStream(stream))
+                return new Bitmap(img);
         }
         #endregion
     }

@@ -276,9 +276,7 @@ namespace Clipboard.NET.WinHandlers
 
         public object SyncRoot
         {
-            // A new object is returned on every call, so locking on SyncRoot gives no mutual
-            // exclusion between callers.
-            get { return new Object(); }
+            get { return this; }
         }
 
         #endregion

@@ -87,6 +87,7 @@ namespace clipmon32.UserControls
             set
             {
                 this.selectedIndex = value;
+                this.Invalidate();
                 OnSelectedIndexChanged(EventArgs.Empty);
             }
         }
@@ -124,11 +125,8 @@ namespace clipmon32.UserControls
             int curIndex = 0;
 
             foreach (var item in this.Items)
+            using (var textBrush = new SolidBrush(ColorTranslator.FromHtml("#1f1479")))
             {
-                var textBrush = new SolidBrush(ColorTranslator.FromHtml("#1f1479"));
-                
-                
-                
                 // calculate our rectangles
                 int curItemY = curY;
                 int curItemX = xSpacer;
@@ -146,39 +144,43 @@ namespace clipmon32.UserControls
                 // paint the background/outline if we are currently selected
                 if (curIndex == selectedIndex)
                 {
-                    var backgroundBrush = new LinearGradientBrush(
+                    using (var backgroundBrush = new LinearGradientBrush(
                             outlineRect,
                             ColorTranslator.FromHtml("#fdea95"),
                             ColorTranslator.FromHtml("#efa340"),
-                            LinearGradientMode.Vertical);
-
-                    var highlightBrush = new LinearGradientBrush(
+                            LinearGradientMode.Vertical))
+                    using (var highlightBrush = new LinearGradientBrush(
                             highlightRect,
                             ColorTranslator.FromHtml("#fefee4"),
                             ColorTranslator.FromHtml("#ffdc78"),
-                            LinearGradientMode.Vertical);
-
-                    e.Graphics.FillRectangle(backgroundBrush, backgroundRect);
-                    e.Graphics.FillRectangle(highlightBrush, highlightRect);
-                    e.Graphics.DrawRectangle(new Pen(Brushes.Gray), outlineRect);
+                            LinearGradientMode.Vertical))
+                    {
+                        e.Graphics.FillRectangle(backgroundBrush, backgroundRect);
+                        e.Graphics.FillRectangle(highlightBrush, highlightRect);
+                    }
+                    e.Graphics.DrawRectangle(Pens.Gray, outlineRect);
                 }
 
                 curItemY += itemPadding;
                 curItemX += imageDimension + xSpacer;
 
                 // draw our text
-                e.Graphics.DrawString(item.Format + " Clipboard Item",
-                        new Font("Tahoma", 9, FontStyle.Bold), textBrush, curItemX, curItemY);
+                using (var titleFont = new Font("Tahoma", 9, FontStyle.Bold))
+                    e.Graphics.DrawString(item.Format + " Clipboard Item",
+                        titleFont, textBrush, curItemX, curItemY);
 
                 curItemY += secondLineTextYOffset;
 
                 var secondLineRect = new Rectangle(curItemX, curItemY, curItemWidth - curItemX, secondLineTextHeight);
 
-                var format = new StringFormat();
-                format.Trimming = StringTrimming.EllipsisCharacter;
+                using (var format = new StringFormat())
+                using (var textFont = new Font("Tahoma", 9))
+                {
+                    format.Trimming = StringTrimming.EllipsisCharacter;
 
-                e.Graphics.DrawString(item.GetDisplayText(),
-                    new Font("Tahoma", 9), textBrush, secondLineRect, format);
+                    e.Graphics.DrawString(item.GetDisplayText(),
+                        textFont, textBrush, secondLineRect, format);
+                }
 
                 curY += itemHeight + 2; // padding.
                 ++curIndex;
@@ -192,14 +194,14 @@ namespace clipmon32.UserControls
 
         protected override void OnKeyUp(KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Up)
+            if (e.KeyCode == Keys.Up && selectedIndex > 0)
             {
-                selectedIndex--;
+                SelectedIndex--;
                 this.Invalidate();
             }
-            else if (e.KeyCode == Keys.Down)
+            else if (e.KeyCode == Keys.Down && selectedIndex < items.Count - 1)
             {
-                selectedIndex++;
+                SelectedIndex++;
                 this.Invalidate();
             }
 

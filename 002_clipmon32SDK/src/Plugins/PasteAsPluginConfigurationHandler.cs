@@ -70,11 +70,11 @@ namespace clipmon32.SDK.Plugins
                 IPasteAsPlugin p;
                 foreach (Plugin pp in plugins.Plugins) {
                     try {
-                        // Only TypeLoadException is counted; any other failure while creating an
-                        // instance escapes and aborts loading of the whole section.
+                        // Any failure while creating an instance, such as a missing type or
+                        // assembly, is counted and the other plug-ins still load.
                         p = Utility.CreateInstanceOfType<IPasteAsPlugin>(pp, new object[] { });
                         ps.Add(p);
-                    } catch (TypeLoadException ex) {
+                    } catch (Exception ex) {
                         Utility.Log("Problem loading pasteasplugin: {0}: \n{1}", pp.Type, ex.Message);
                         errorCount++;
                     }

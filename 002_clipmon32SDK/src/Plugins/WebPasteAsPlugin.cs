@@ -41,7 +41,8 @@ namespace clipmon32.SDK.Plugins {
         }
 
         private void WebPasteAsPlugin_ExecutePlugin(object sender, PasteAsPluginEventArgs e) {
-            Uri u = new Uri(url.Replace("$w", match));
+            // A URL found in the text goes in as it is; the whole text is escaped as a value in the URL.
+            Uri u = new Uri(url.Replace("$w", onlyForUrls ? match : Uri.EscapeDataString(match)));
 
             Size s = new Size(width, height);
 

@@ -40,9 +40,9 @@ namespace clipmon32.SDK.Preferences
             // NullReferenceException. The comparison ignores case, so "true" and "TRUE" both
             // enable it.
             if (string.Compare(section.Attributes["enabled"].InnerText,true.ToString(),true) == 0) {
-                // Every child node is treated as a preference element, and each needs a type
-                // attribute.
-                foreach (XmlNode xmlNode in section.ChildNodes) {
+                // Every child element is treated as a preference element, and each needs a type
+                // attribute; comments and other nodes are skipped.
+                foreach (XmlNode xmlNode in section.SelectNodes("*")) {
                     //Load the Assembly that the Preference type is occurring in. Load defaults with the 
                     //currently exec assembly, when no Attribute called assembly exists in the xml-element
                     Assembly prefTypeAssembly = xmlNode.Attributes["assembly"] == null ? Assembly.GetExecutingAssembly() :

@@ -16,7 +16,8 @@ namespace clipmon32.SDK.Preferences
         {
             // The defaults come from configuration first; values stored in the file then override
             // them.
-            PreferenceProvider prefProvider = PreferenceHandler.GetPreferences();
+            // With no preferences section configured, the provider starts empty.
+            PreferenceProvider prefProvider = PreferenceHandler.GetPreferences() ?? new PreferenceProvider();
 
             // Now overwrite some values based on persistance
             

@@ -16,14 +16,16 @@ namespace clipmon32.SDK.Preferences
         {
             // This writes to the per-user Run key, so no admin rights are needed. OpenSubKey
             // returns null if the key is missing.
-            RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-            int count = rk.SubKeyCount;
-            // A false value removes the entry only when it exists, because DeleteValue throws on a
-            // missing name.
-            if (this.Value == true)
-                rk.SetValue("Clipboard.NET", Application.ExecutablePath);
-            else if (rk.GetValue("Clipboard.NET") != null)
-                rk.DeleteValue("Clipboard.NET");
+            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+            {
+                int count = rk.SubKeyCount;
+                // A false value removes the entry only when it exists, because DeleteValue throws on a
+                // missing name.
+                if (this.Value == true)
+                    rk.SetValue("Clipboard.NET", Application.ExecutablePath);
+                else if (rk.GetValue("Clipboard.NET") != null)
+                    rk.DeleteValue("Clipboard.NET");
+            }
         }
 
         public override System.Windows.Forms.Control[] SettingsWindowControls(ref System.Drawing.Point startingPoint)

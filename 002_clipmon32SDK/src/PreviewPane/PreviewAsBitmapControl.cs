@@ -12,6 +12,7 @@ namespace clipmon32.SDK.PreviewPane
         private bool isDragging;
         private Point startPos;
         private Point offset;
+        private Point startOffset;
         private Image canvas;
         Image original;
         bool dontStretch;
@@ -109,6 +110,7 @@ namespace clipmon32.SDK.PreviewPane
             if (dontStretch)
             {
                 startPos = new Point(e.X, e.Y);
+                startOffset = offset;
                 isDragging = true;
                 Cursor.Current = Cursors.SizeAll;
             }
@@ -130,8 +132,9 @@ namespace clipmon32.SDK.PreviewPane
             if (isDragging && dontStretch)
             {
                 // This local shadows the image field, so the image is reached as this.original
-                // below.
-                Point original = offset;
+                // below. It holds the offset at the start of the drag, from which the whole move is
+                // measured.
+                Point original = startOffset;
                 Point start = startPos;
                 Point mouse = new Point(e.X, e.Y);
                 Point deltaoffset = new Point(start.X - mouse.X, start.Y - mouse.Y);
@@ -152,14 +155,17 @@ namespace clipmon32.SDK.PreviewPane
                 int dx = -(this.original.Width - uxImage.Width);
                 if (sum.X < dx) { sum.X = dx; }
 
+                Image shown = canvas;
                 canvas = (Image)this.original.Clone();
-                Graphics g = Graphics.FromImage(canvas);
-                g.DrawImageUnscaled(this.original, sum);
-                g.Save();
+                using (Graphics g = Graphics.FromImage(canvas))
+                {
+                    g.DrawImageUnscaled(this.original, sum);
+                    g.Save();
+                }
 
                 uxImage.Image = canvas;
+                shown.Dispose();
                 this.Refresh();
-                this.ParentForm.Text = "" + e.X + " - " + e.Y;
                 offset = sum;
             }
         }
@@ -180,7 +186,11 @@ namespace clipmon32.SDK.PreviewPane
                 offset = new Point();
             }
 
-            uxImage.Image = (Image)original.Clone();
+            // The shown copy is the canvas, so a click with no drag keeps showing it.
+            Image shown = canvas;
+            uxImage.Image = canvas = (Image)original.Clone();
+            if (shown != null)
+                shown.Dispose();
             uxImage.Refresh();
         }
 

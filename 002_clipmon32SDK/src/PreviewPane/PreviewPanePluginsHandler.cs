@@ -65,7 +65,7 @@ namespace clipmon32.SDK.PreviewPane
                     IPreviewPanePlugin prv = Utility.CreateInstanceOfType<IPreviewPanePlugin>(plugin, plugin.DataFormat);
                     mlist.Add(prv);
                 }
-                catch (TypeLoadException e)
+                catch (Exception e)
                 {
                     Utility.Log("Problem loading Preview-Pane plugin: {0}: \n{1}", plugin.Type, e.Message);
                     problemCounter++;
