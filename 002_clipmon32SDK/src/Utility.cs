@@ -160,14 +160,8 @@ namespace clipmon32.SDK
             try
             {
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
-                using (WebResponse response = req.GetResponse())
-                using (Stream stream = response.GetResponseStream())
-                using (Image downloaded = System.Drawing.Image.FromStream(stream))
-                {
-                    // The copy outlives the stream, which an image read from a stream needs open.
-                    downloaded.Save(path);
-                    image = new Bitmap(downloaded);
-                }
+                image = System.Drawing.Image.FromStream(req.GetResponse().GetResponseStream());
+                image.Save(path);
             }
             catch (WebException)
             {
