@@ -197,12 +197,10 @@ namespace clipmon32.UserControls
             if (e.KeyCode == Keys.Up && selectedIndex > 0)
             {
                 SelectedIndex--;
-                this.Invalidate();
             }
             else if (e.KeyCode == Keys.Down && selectedIndex < items.Count - 1)
             {
                 SelectedIndex++;
-                this.Invalidate();
             }
 
             base.OnKeyUp(e);
