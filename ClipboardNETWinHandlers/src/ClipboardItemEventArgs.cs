@@ -10,16 +10,16 @@ namespace Clipboard.NET.WinHandlers
          
     public class ClipboardItemEventArgs
     {
-		private IClipboardItem clipboardData;
+		private IClipboardItem clipboardItem;
 		public ClipboardItemEventArgs(){}
 		
-		public ClipboardItemEventArgs(IClipboardItem clipboardData):this()
+		public ClipboardItemEventArgs(IClipboardItem clipboardItem):this()
 		{
-			this.clipboardData = clipboardData;
+			this.clipboardItem = clipboardItem;
 		}
 		public IClipboardItem ClipboardItem
 		{
-			get { return clipboardData; }
+			get { return clipboardItem; }
 		}
     }
     /// <summary>
@@ -152,8 +152,7 @@ namespace Clipboard.NET.WinHandlers
                 }
                 // WebUtility decodes as HttpUtility does; under Mono, HttpUtility loads System.Web's
                 // configuration, which then hides the program's own configuration sections.
-                string unEscapedFragment = System.Net.WebUtility.HtmlDecode(fragment);
-                return unEscapedFragment;
+                return System.Net.WebUtility.HtmlDecode(fragment);
             }
         }
         #endregion
@@ -163,8 +162,7 @@ namespace Clipboard.NET.WinHandlers
         #region Overrides
         public override string GetDisplayText()
         {
-            string retVal = Convert.ToString(StringValue);
-            return retVal;
+            return StringValue;
         }
 
         public override bool Equals(object obj)

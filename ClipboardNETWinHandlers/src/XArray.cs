@@ -33,12 +33,12 @@ namespace Clipboard.NET.WinHandlers
         public XArray(IEnumerable items) 
         {
             List<T> list = new List<T>();
-            IEnumerator enumrator = items.GetEnumerator();
-            while (enumrator.MoveNext())
+            IEnumerator enumerator = items.GetEnumerator();
+            while (enumerator.MoveNext())
             {
                 // Each element is cast to T, so one element of another type throws
                 // InvalidCastException while building.
-                list.Add((T)enumrator.Current);
+                list.Add((T)enumerator.Current);
             }
             internalArray = list.ToArray();     
         }
@@ -201,10 +201,10 @@ namespace Clipboard.NET.WinHandlers
         {
             get {
            
-                    Dictionary<int, T> l = new Dictionary<int,T>();
+                    Dictionary<int, T> dictionary = new Dictionary<int,T>();
                     // Keys are the array positions, e.g. items "a","b" give {0:"a", 1:"b"}.
-                    this.EachWithIndex(delegate(T item,int index) { l.Add(index, item); });
-                    return l;
+                    this.EachWithIndex(delegate(T item,int index) { dictionary.Add(index, item); });
+                    return dictionary;
             }
         }
         public override string ToString()
