@@ -20,7 +20,7 @@ namespace clipmon32.SDK {
         }
 
         internal Dictionary<string, string> Load() {
-            Dictionary<string, string> formats = new Dictionary<string, string>();
+            Dictionary<string, string> values = new Dictionary<string, string>();
 
             // A missing file yields an empty dictionary rather than an error.
             if (File.Exists(FilePath)) {
@@ -29,13 +29,13 @@ namespace clipmon32.SDK {
                     // The binder limits deserialization to the listed string-dictionary types; any
                     // other type in the file throws SerializationException.
                     formatter.Binder = new StringDictionaryBinder();
-                    formats = (Dictionary<string, string>) formatter.Deserialize(fs);
+                    values = (Dictionary<string, string>) formatter.Deserialize(fs);
                     fs.Close();
                 }
             }
 
             Utility.Log(TraceLevel.Debug, "Loading from PList");
-            return formats;
+            return values;
         }
 
         /// <summary>
@@ -59,8 +59,7 @@ namespace clipmon32.SDK {
         /// </summary>
         internal bool IsPropertyFileAvailable {
             get {
-                bool b = File.Exists(FilePath);
-                return b;
+                return File.Exists(FilePath);
             }
         }
 
@@ -69,8 +68,7 @@ namespace clipmon32.SDK {
         /// </summary>
         internal string FilePath {
             get {
-                string path = System.IO.Path.Combine(Utility.AppDataPath, filename);
-                return path;
+                return System.IO.Path.Combine(Utility.AppDataPath, filename);
             }
         }
 

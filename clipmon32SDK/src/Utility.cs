@@ -46,13 +46,12 @@ namespace clipmon32.SDK
             if (args.Length > 0)
                 text = string.Format(text, args);
 
-            int logAt = (int)level;
-            if (logAt == 0)
+            if (level == TraceLevel.Off)
                 Log(TraceLevel.Errors, "You cannot log something under the TraceLevel `Off`");
 
             TraceLevel setting = DiagnosticSettings.Load().TraceLevel.AsTraceLevel;
-            string verbose = Enum.GetName(typeof(TraceLevel), logAt);
-            if ((int)setting >= logAt)
+            string verbose = Enum.GetName(typeof(TraceLevel), level);
+            if (setting >= level)
             {
                 #if DEBUG
                     System.Diagnostics.Debug.Write(verbose + ": " + text + "\r\n");

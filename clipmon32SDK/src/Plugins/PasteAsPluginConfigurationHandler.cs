@@ -57,25 +57,25 @@ namespace clipmon32.SDK.Plugins
             int errorCount = 0;
 
             //Build the list...
-            PasteAsPluginProvider ps = new PasteAsPluginProvider();
+            PasteAsPluginProvider provider = new PasteAsPluginProvider();
 
             //Only if the master switch is set to enabled
             if (plugins.Enabled) {
                 // Web plug-ins are built without a try block, so a bad icon or entry throws out of
                 // Create.
                 foreach (WebPlugin wp in plugins.WebPlugins) {
-                    ps.Add(WebPasteAsPlugin.FromWebPlugin(wp));
+                    provider.Add(WebPasteAsPlugin.FromWebPlugin(wp));
                 }
 
-                IPasteAsPlugin p;
-                foreach (Plugin pp in plugins.Plugins) {
+                IPasteAsPlugin plugin;
+                foreach (Plugin entry in plugins.Plugins) {
                     try {
                         // Any failure while creating an instance, such as a missing type or
                         // assembly, is counted and the other plug-ins still load.
-                        p = Utility.CreateInstanceOfType<IPasteAsPlugin>(pp, new object[] { });
-                        ps.Add(p);
+                        plugin = Utility.CreateInstanceOfType<IPasteAsPlugin>(entry, new object[] { });
+                        provider.Add(plugin);
                     } catch (Exception ex) {
-                        Utility.Log("Problem loading pasteasplugin: {0}: \n{1}", pp.Type, ex.Message);
+                        Utility.Log("Problem loading pasteasplugin: {0}: \n{1}", entry.Type, ex.Message);
                         errorCount++;
                     }
                 }
@@ -88,7 +88,7 @@ namespace clipmon32.SDK.Plugins
             }
 
             //Return the list
-            return ps;
+            return provider;
         }
     }
 }

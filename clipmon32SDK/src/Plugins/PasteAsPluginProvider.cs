@@ -29,8 +29,7 @@ namespace clipmon32.SDK.Plugins
             {
                 // Reading the configuration section may throw ConfigurationErrorsException,
                 // handled below.
-                PasteAsPluginProvider tempList = PasteAsPluginConfigurationHandler.GetPasteAsPlugins();
-                return tempList;
+                return PasteAsPluginConfigurationHandler.GetPasteAsPlugins();
             }
             catch (ConfigurationErrorsException ex)
             {

@@ -18,7 +18,6 @@ namespace clipmon32.SDK.Preferences
             // returns null if the key is missing.
             using (RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true))
             {
-                int count = rk.SubKeyCount;
                 // A false value removes the entry only when it exists, because DeleteValue throws on a
                 // missing name.
                 if (this.Value == true)

@@ -131,17 +131,13 @@ namespace clipmon32.SDK.PreviewPane
         {
             if (isDragging && dontStretch)
             {
-                // This local shadows the image field, so the image is reached as this.original
-                // below. It holds the offset at the start of the drag, from which the whole move is
-                // measured.
-                Point original = startOffset;
-                Point start = startPos;
+                // The whole move is measured from the offset at the start of the drag.
                 Point mouse = new Point(e.X, e.Y);
-                Point deltaoffset = new Point(start.X - mouse.X, start.Y - mouse.Y);
+                Point deltaoffset = new Point(startPos.X - mouse.X, startPos.Y - mouse.Y);
                 // The picture moves half as far as the mouse. For example, dragging 40 pixels left
                 // from the start point gives deltaoffset.X = 40, so the new X is the offset minus
                 // 20.
-                Point sum = new Point(original.X - deltaoffset.X / 2, original.Y - deltaoffset.Y / 2);
+                Point sum = new Point(startOffset.X - deltaoffset.X / 2, startOffset.Y - deltaoffset.Y / 2);
 
                 if (sum.X > 0) { sum.X = 0; }
                 if (sum.Y > 0) { sum.Y = 0; }
@@ -149,17 +145,17 @@ namespace clipmon32.SDK.PreviewPane
                 // The offset stays between 0 and minus the part of the picture that does not fit.
                 // For example, a 500-pixel-wide picture in a 296-pixel box allows X from -204 to
                 // 0.
-                int d = -(this.original.Height - uxImage.Height);
-                if (sum.Y < d) { sum.Y = d; }
+                int minY = -(original.Height - uxImage.Height);
+                if (sum.Y < minY) { sum.Y = minY; }
 
-                int dx = -(this.original.Width - uxImage.Width);
-                if (sum.X < dx) { sum.X = dx; }
+                int minX = -(original.Width - uxImage.Width);
+                if (sum.X < minX) { sum.X = minX; }
 
                 Image shown = canvas;
-                canvas = (Image)this.original.Clone();
+                canvas = (Image)original.Clone();
                 using (Graphics g = Graphics.FromImage(canvas))
                 {
-                    g.DrawImageUnscaled(this.original, sum);
+                    g.DrawImageUnscaled(original, sum);
                     g.Save();
                 }
 

@@ -27,7 +27,7 @@ namespace clipmon32.SDK.PreviewPane
         }
 
 
-        #region IPreviewPlugin Members
+        #region IPreviewPanePlugin Members
 
         public string DataFormat
         {

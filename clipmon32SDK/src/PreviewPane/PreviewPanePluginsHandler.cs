@@ -54,7 +54,7 @@ namespace clipmon32.SDK.PreviewPane
             }
 
             int problemCounter = 0;
-            PreviewPanePluginProvider mlist = new PreviewPanePluginProvider();
+            PreviewPanePluginProvider provider = new PreviewPanePluginProvider();
             // One bad entry does not stop the others from loading.
             foreach (PreviewPanePluginSchema plugin in manifest.Plugins)
             {
@@ -63,7 +63,7 @@ namespace clipmon32.SDK.PreviewPane
                     // The for-type value is passed as the only constructor argument, so each
                     // plugin type needs a constructor that takes one string.
                     IPreviewPanePlugin prv = Utility.CreateInstanceOfType<IPreviewPanePlugin>(plugin, plugin.DataFormat);
-                    mlist.Add(prv);
+                    provider.Add(prv);
                 }
                 catch (Exception e)
                 {
@@ -76,7 +76,7 @@ namespace clipmon32.SDK.PreviewPane
             if(problemCounter > 0)
                 MessageBox.Show(problemCounter + " Preview-Pane plug-ins failed to load. Please check your configuration file.", "Preview Pane Plugins", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-            return mlist;
+            return provider;
         }
         #endregion
     }

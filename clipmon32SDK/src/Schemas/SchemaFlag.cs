@@ -10,9 +10,8 @@ namespace clipmon32.SDK.Schemas
         {
             get
             {
-                // Reads the namespace from a throwaway instance; it follows the class if it is
-                // moved to another namespace.
-                return (new SchemaFlag()).GetType().Namespace;
+                // It follows the class if it is moved to another namespace.
+                return typeof(SchemaFlag).Namespace;
             }
         }
     }	
