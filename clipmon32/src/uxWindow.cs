@@ -15,7 +15,6 @@ namespace clipmon32
     public partial class uxWindow : Form, IMainWindow
     {
         #region members
-        private readonly string nl = Environment.NewLine;
         private SDK.Plugins.PluginEventPublisher eventPublisher;
         private SDK.Preferences.PreferenceProvider preferences;
         private SDK.Plugins.PasteAsPluginProvider pasteAsPlugins;
@@ -72,9 +71,9 @@ namespace clipmon32
         /// </summary>
         public void SendPasteToActiveWindow(IClipboardItem pastee)
         {
-            if (this.state == clipmon32.SDK.ProcessState.HANDLING_PASTE_JOB) 
+            if (this.state == SDK.ProcessState.HANDLING_PASTE_JOB) 
                 return;
-            this.state = clipmon32.SDK.ProcessState.HANDLING_PASTE_JOB;
+            this.state = SDK.ProcessState.HANDLING_PASTE_JOB;
             try
             {
                 this.eventPublisher.RaiseBeforeClipboardPasteItemSet(pastee);
@@ -89,7 +88,7 @@ namespace clipmon32
             {
                 // The state is restored before AfterPaste is raised, so a handler can start another
                 // paste, and also when the paste fails, so later pastes and captures still run.
-                this.state = clipmon32.SDK.ProcessState.NORMAL;
+                this.state = SDK.ProcessState.NORMAL;
             }
             this.eventPublisher.RaiseAfterPasteEvent();
         }
@@ -243,11 +242,11 @@ namespace clipmon32
 
             Utility.Log("Building context menu for newly selected item of type {0}", item.Format);
             this.output.ContextMenuStrip.Items.Clear();
-            foreach (SDK.Plugins.IPasteAsPlugin fmt in this.pasteAsPlugins)
+            foreach (SDK.Plugins.IPasteAsPlugin pasteAsPlugin in this.pasteAsPlugins)
             {
-                if (fmt.IsPluginValidForItem(item))
+                if (pasteAsPlugin.IsPluginValidForItem(item))
                 {
-                    this.output.ContextMenuStrip.Items.Add(fmt.DisplayName, fmt.Icon, (o, a) =>
+                    this.output.ContextMenuStrip.Items.Add(pasteAsPlugin.DisplayName, pasteAsPlugin.Icon, (o, a) =>
                                                                                           {
                                                                                               string selectedMenuText = ((ToolStripMenuItem) o).Text;
                                                                                               // The plugin is found by its menu text, so this
@@ -337,7 +336,7 @@ namespace clipmon32
             // every 0.2 s are all dropped after the first.
             lastItemAddedToClipboardTime = DateTime.Now;
             if(isADuplicateEvent)
-                Utility.Log(SDK.Diagnostics.TraceLevel.Warnings, "Duplicate copy captured; event fired less than 3500000 (under a second) ticks ago");
+                Utility.Log(SDK.Diagnostics.TraceLevel.Warnings, "Duplicate copy captured; event fired less than {0} (under a second) ticks ago", ticksBetweenWindowOpenClosingAndNextClipboardEvent);
             return isADuplicateEvent;
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Clipboard.NET.WinHandlers;
@@ -182,7 +181,7 @@ namespace clipmon32.UserControls
                         textFont, textBrush, secondLineRect, format);
                 }
 
-                curY += itemHeight + 2; // padding.
+                curY += itemHeight + ySpacer;
                 ++curIndex;
             }
         }
